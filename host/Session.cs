@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -18,12 +19,24 @@ namespace GameHost
 		{
 			Engine.Reset();
 			Engine.Echo = echo;
-			typeof(GlobalVar).TypeInitializer.Invoke(null, null);
+			RestoreStatics(typeof(GlobalVar));
 			UnityEngine.Random.seed = 7;
 			Screen.width = 960;
 			Screen.height = 640;
 			Scenes.Register();
 			Engine.LoadLevel("Splash");
+		}
+
+		static readonly Dictionary<FieldInfo, object> firstValues = new Dictionary<FieldInfo, object>();
+
+		/// <summary>Puts a type's static fields back to their values at the first start, as a new run would have them.</summary>
+		static void RestoreStatics(Type type)
+		{
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				if (!firstValues.ContainsKey(f)) firstValues[f] = f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null);
+				f.SetValue(null, firstValues[f] is Array b ? b.Clone() : firstValues[f]);
+			}
 		}
 
 		public static void Frames(int count)

@@ -274,7 +274,7 @@ public class ScriptGUIControl : MonoBehaviour {
 						showFontChallenge();
 						smg.playSoundFadeMenu();
 					}else if(tmpPress == bBackPlayGame.name){ //p2F
-						GlobalVar.page = 2;
+						GlobalVar.page = 0;
 						mainControl.PressBackPlayGame();
 						hidePlayGame();
 						showMainMenu();
