@@ -41,3 +41,38 @@ static class Play
 		return target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(target);
 	}
 }
+
+static class Round
+{
+	/// <summary>Goes from the start to a round of the given mode and waits for GO.</summary>
+	public static void Begin(string menu, string mode, string prefs = null)
+	{
+		Play.Start(prefs);
+		Play.TapAndWait("bPressStart");
+		Play.TapAndWait("bPlayGame", 1.2f);
+		Play.TapAndWait(menu, 1.2f);
+		if (mode != null) Play.TapAndWait(mode, 5);
+	}
+
+	/// <summary>A swipe whose ball drops cleanly through the ring (3 points).</summary>
+	public static void Clean(float wait = 2.5f) { Shot(480, 500, wait); }
+	/// <summary>A swipe whose ball touches the rim on its way in (2 points).</summary>
+	public static void Rim(float wait = 2.5f) { Shot(496, 500, wait); }
+	/// <summary>A weak swipe that falls short.</summary>
+	public static void Miss(float wait = 2.5f) { Shot(480, 200, wait); }
+
+	static void Shot(float x, float y, float wait)
+	{
+		GameHost.Session.Swipe(x, 100, x, y, 0.2f);
+		GameHost.Session.Wait(wait);
+	}
+
+	/// <summary>A preferences file from an earlier run that saved these high scores.</summary>
+	public static string PrefsWith(int timeAttackHigh, int oneShotHigh)
+	{
+		string prefs = Play.Start();
+		UnityEngine.PlayerPrefs.SetInt("scoreHighArcadeTimeAttack", timeAttackHigh);
+		UnityEngine.PlayerPrefs.SetInt("scoreHighArcadeOneShot", oneShotHigh);
+		return prefs;
+	}
+}
