@@ -1,12 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// The rating panel. Show slides it in through the MenuMovementMoreGames on the same object.
+/// The rating panel. Show slides it in through the MenuMovementMoreGames on the same object; a
+/// message would come back to this Show, so the panel is called directly.
 /// </summary>
 public class CheckRating : MonoBehaviour {
 	
 	public void Show()
 	{
-		this.gameObject.SendMessage("Show");
+		GetComponent<MenuMovementMoreGames>().Show();
 	}
 }

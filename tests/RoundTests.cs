@@ -79,4 +79,145 @@ public class RoundTests
 		Assert.Contains("bResultRetry", Session.Look());
 		Play.NoErrors();
 	}
+
+	[Fact]
+	public void TimeAttackClockRunsFromTheFirstShotAndStagesAddBonusTimeUntilTheResult()
+	{
+		Round.Begin("bArcade", "bArcadeTimeAttack");
+		Session.Wait(3);
+		Assert.Equal("30", Play.Shown("arcadeTimeAttackTime"));
+		for (int i = 0; i < 9; i++) Round.Clean(2);
+		Assert.Equal(27, GlobalVar.playerInArcadeTimeAttack);
+		float before = GlobalVar.timeInArcadeTimeAttack;
+		Session.Wait(1);
+		Assert.Equal("50", Play.Shown("arcadeTimeAttackNext"));
+		Assert.Equal(before + 19, GlobalVar.timeInArcadeTimeAttack, 0.01f);
+		while (GlobalVar.playerInArcadeTimeAttack < 100) Round.Clean(2);
+		Session.Wait(1);
+		Assert.Equal("Yo, Hot Shot!", Play.Shown("tShow1"));
+		Session.Wait(7);
+		Round.Miss(60);
+		Assert.Equal("0", Play.Shown("arcadeTimeAttackTime"));
+		Assert.Equal("Time Attack", Play.Shown("tvResultGameModeType"));
+		int score = GlobalVar.playerInArcadeTimeAttack;
+		Assert.Equal("+" + score, Play.Shown("tvResultMoneyGot"));
+		Assert.Equal(1000 + score, PlayerPrefs.GetInt("money"));
+		Assert.Equal(score, PlayerPrefs.GetInt("scoreHighArcadeTimeAttack"));
+		Play.NoErrors();
+	}
+
+	static void ChooseChallenge(int slot)
+	{
+		for (int i = 1; i < slot; i++) Play.TapAndWait("bChallengeNext", 0.4f);
+		Assert.Equal(slot, GlobalVar.indexChoidInMenuChallenge);
+	}
+
+	[Fact]
+	public void ALockedChallengeRefusesPlay()
+	{
+		Round.Begin("bChallenge", null);
+		Assert.Equal("Locked", Play.Shown("tChallengePlay"));
+		Assert.Contains("Got Score > 100", Play.Shown("tChallengeUnlockMessage"));
+		Play.TapAndWait("bChallengePlay");
+		Assert.Equal(5, GlobalVar.page);
+		Assert.Equal(GlobalVar.GameMode.NotPlay, GlobalVar.gamemode);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void WallChallengeCountsOnlyThreesAndEndsAtZeroSeconds()
+	{
+		Round.Begin("bChallenge", null, Round.PrefsWith(501, 0));
+		ChooseChallenge(7);
+		Assert.Equal("Play", Play.Shown("tChallengePlay"));
+		Play.TapAndWait("bChallengePlay", 5);
+		Assert.Equal(GlobalVar.GameMode.Challenge60secWall, GlobalVar.gamemode);
+		Round.Clean();
+		Round.Rim();
+		Assert.Equal("3", Play.Shown("challengeTimePlayer"));
+		Session.Wait(60);
+		Assert.Equal("0", Play.Shown("challengeTimeTime"));
+		Assert.Equal("+6", Play.Shown("tvResultMoneyGot"));
+		Assert.Equal(3, PlayerPrefs.GetInt("scoreHighChallenge60secWall"));
+		Assert.Equal(1006, PlayerPrefs.GetInt("money"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void BallChallengeCountsBasketsAndEndsWhenTheBallsRunOut()
+	{
+		Round.Begin("bChallenge", null, Round.PrefsWith(0, 5));
+		ChooseChallenge(2);
+		Play.TapAndWait("bChallengePlay", 5);
+		Assert.Equal("50", Play.Shown("challengeBallLive"));
+		Round.Rim();
+		for (int i = 0; i < 49; i++) Round.Miss(0.3f);
+		Assert.Equal("0", Play.Shown("challengeBallLive"));
+		Assert.Equal("1", Play.Shown("challengeBallPlayer"));
+		Session.Wait(4);
+		Assert.Equal("50 ball", Play.Shown("tvResultGameModeType"));
+		Assert.Equal("+2", Play.Shown("tvResultMoneyGot"));
+		Assert.Equal(1, PlayerPrefs.GetInt("scoreHighChallenge50Ball"));
+		Play.NoErrors();
+	}
+
+	static void RatingPanelShows()
+	{
+		string look = Session.Look();
+		Assert.Contains("Enjoying the game? Rate it!", look);
+		Play.TapAndWait("bRateLater");
+		Assert.DoesNotContain("Rate it!", Session.Look());
+	}
+
+	[Fact]
+	public void PausePanelResumesRetriesAndExitsToTheModesMenuWithTheRatingPanel()
+	{
+		Round.Begin("bTraining", "bTrainingStanding");
+		Play.TapAndWait("bPause", 0.5f);
+		Assert.Equal(7, GlobalVar.page);
+		Assert.Equal(0, Time.timeScale);
+		Assert.Contains("bPauseResume", Session.Look());
+		Play.TapAndWait("bPauseResume");
+		Assert.Equal(6, GlobalVar.page);
+		Assert.Equal(1, Time.timeScale);
+		Session.Key(KeyCode.Escape);
+		Session.Wait(1);
+		Assert.Equal(0, Time.timeScale);
+		Session.Key(KeyCode.Escape);
+		Session.Wait(3);
+		Assert.Equal(1, Time.timeScale);
+		Round.Clean();
+		Assert.Equal("3", Play.Shown("trainingScore"));
+		Play.TapAndWait("bPause", 0.5f);
+		Play.TapAndWait("bPauseRetry", 4);
+		Assert.Equal("0", Play.Shown("trainingScore"));
+		Round.Rim();
+		Assert.Equal("2", Play.Shown("trainingScore"));
+		Play.TapAndWait("bPause", 0.5f);
+		Play.TapAndWait("bPauseExit", 3);
+		Assert.Equal(4, GlobalVar.page);
+		Assert.Equal(GlobalVar.GameMode.NotPlay, GlobalVar.gamemode);
+		Assert.Contains("bTrainingStanding", Session.Look());
+		RatingPanelShows();
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void ResultPanelRetriesAndExitsToTheModesMenuWithTheRatingPanel()
+	{
+		Round.Begin("bArcade", "bArcadeOneShot");
+		for (int i = 0; i < 3; i++) Round.Miss(1);
+		Session.Wait(6);
+		Play.TapAndWait("bResultRetry", 4);
+		Assert.Equal(6, GlobalVar.page);
+		Assert.Equal("XXX", Play.Shown("arcadeOneShotLive"));
+		Assert.DoesNotContain("bResultRetry", Session.Look());
+		for (int i = 0; i < 3; i++) Round.Miss(1);
+		Session.Wait(6);
+		Play.TapAndWait("bResultExit", 3);
+		Assert.Equal(3, GlobalVar.page);
+		Assert.Contains("bArcadeOneShot", Session.Look());
+		RatingPanelShows();
+		Play.NoErrors();
+	}
 }
