@@ -220,4 +220,32 @@ public class RoundTests
 		RatingPanelShows();
 		Play.NoErrors();
 	}
+
+	[Fact]
+	public void BoostBuysALargerLoopForTheRoundOpensTheCashPanelWhenGoldIsShortAndRetryClearsIt()
+	{
+		Round.Begin("bArcade", "bArcadeOneShot");
+		Play.TapAndWait("BT-boost", 0.5f);
+		Assert.Equal(10, GlobalVar.page);
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal("500 G ", Play.Shown("textBoostMenuPrice1"));
+		Play.TapAndWait("BT-buyBoost1", 0.5f);
+		Assert.Equal(500, GlobalVar.moneyAll);
+		Assert.Equal(1.15f, Loop.localScale.x);
+		Assert.Equal("In use!", Play.Shown("textBoostMenuPrice1"));
+		Play.TapAndWait("BT-buyBoost2", 0.5f);
+		Assert.Equal(500, GlobalVar.moneyAll);
+		Assert.Equal(8, GlobalVar.page);
+		Assert.Contains("b0.99", Session.Look());
+		Play.TapAndWait("bCashBack", 0.5f);
+		Assert.DoesNotContain("b0.99", Session.Look());
+		Play.TapAndWait("BT-boostNotNow", 1);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(1.15f, Loop.localScale.x);
+		Play.TapAndWait("bPause", 0.5f);
+		Play.TapAndWait("bPauseRetry", 4);
+		Assert.Equal(1f, Loop.localScale.x);
+		Assert.Equal("500 G ", Play.Shown("textBoostMenuPrice1"));
+		Play.NoErrors();
+	}
 }
