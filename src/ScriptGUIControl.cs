@@ -1736,7 +1736,7 @@ public class ScriptGUIControl : MonoBehaviour {
 	private void setFontColorUpgrade(){
 		tCollectionSelectionName.color = Color.white;
 		if(upgradeActiveNum == 0){
-			if(PlayerPrefs.GetInt("upgradeLoopScale10") != 1){
+			if(PlayerPrefs.GetInt("upgradeHoopSpeed15") != 1){
 				tCollectionSelectionName.color = Color.grey;
 				showCollectionBuy(GlobalVar.upgradePriceG[upgradeActiveNum]);
 			}else{

@@ -21,6 +21,14 @@ static class Play
 		return prefs;
 	}
 
+	/// <summary>A preferences file from an earlier run of the program that saved these values.</summary>
+	public static string EarlierRun(params (string key, int value)[] saved)
+	{
+		string prefs = Start();
+		foreach (var s in saved) PlayerPrefs.SetInt(s.key, s.value);
+		return prefs;
+	}
+
 	public static void Tap(string name)
 	{
 		string why = Session.Tap(name);
@@ -70,9 +78,6 @@ static class Round
 	/// <summary>A preferences file from an earlier run that saved these high scores.</summary>
 	public static string PrefsWith(int timeAttackHigh, int oneShotHigh)
 	{
-		string prefs = Play.Start();
-		UnityEngine.PlayerPrefs.SetInt("scoreHighArcadeTimeAttack", timeAttackHigh);
-		UnityEngine.PlayerPrefs.SetInt("scoreHighArcadeOneShot", oneShotHigh);
-		return prefs;
+		return Play.EarlierRun(("scoreHighArcadeTimeAttack", timeAttackHigh), ("scoreHighArcadeOneShot", oneShotHigh));
 	}
 }
