@@ -260,7 +260,7 @@ namespace GameHost
 			foreach (Vector3 p in new[] { new Vector3(0, 4, 12), new Vector3(-8, 4, 0), new Vector3(8, 4, 0) })
 				Solid("Wall", null, p, p.x == 0 ? new Vector3(16, 8, 1) : new Vector3(1, 8, 24), false).tag = "Wall";
 			Solid("SKY", null, new Vector3(0, 60, 150), new Vector3(400, 1, 400), false);
-			Solid("DestinationBallPoint", null, new Vector3(0, 4, 1), new Vector3(12, 12, 0.1f), false);
+			Solid("DestinationBallPoint", null, new Vector3(0, 3.35f, 1), new Vector3(12, 6.7f, 0.1f), false);
 
 			// The real hoop: the ring (LOOP) holds the rim colliders, the score checks and the net.
 			GameObject main = Make("MainHoop", null, new Vector3(0, RimCenter.y, RimCenter.z + 0.5f));

@@ -56,7 +56,7 @@ public class ScriptStarShip : MonoBehaviour {
 			// The ship crossed z 0 without being shot down, so it resets.
 			if(iTransform.position.z<0){
 				init();
-				cam.SendMessage("downCamera");
+				cam.SendMessage("bonusDownCamera");
 			}
 		}
 		if(isActive){
@@ -118,6 +118,6 @@ public class ScriptStarShip : MonoBehaviour {
 		yield return new WaitForSeconds(1f);
 		// The reset comes 3 s after the fatal hit.
 		init();
-		cam.SendMessage("downCamera");
+		cam.SendMessage("bonusDownCamera");
 	}
 }
