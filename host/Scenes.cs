@@ -166,7 +166,6 @@ namespace GameHost
 		{
 			GameObject root = Make("NagScreenManager", null, NagOrigin);
 			root.AddComponent<GameAds>();
-			root.transform.localScale = Vector3.zero;
 			MenuMovementMoreGames m = root.AddComponent<MenuMovementMoreGames>();
 			m.MoveShow = new Movement();
 			m.MoveHide = new Movement();
@@ -184,6 +183,7 @@ namespace GameHost
 			ButtonTK2D close = TkButton("bNagClose", root.transform, new Vector3(1.5f, -3, 0), cam, root, "Close");
 			nag.button = new[] { getIt.gameObject.AddComponent<tk2dButton>(), close.gameObject.AddComponent<tk2dButton>() };
 			Text("NagScreenTitle", root.transform, new Vector3(0, 3.5f, 0), "Try our other game!");
+			root.transform.localScale = Vector3.zero;
 		}
 
 		// The gameplay scene
@@ -231,7 +231,7 @@ namespace GameHost
 			control.rateSystem = BuildRatingPanel(guiCam, guiRoot);
 			world.board.mainControl = control;
 			world.hoop.mainControl = control;
-			BuildMoreGames(slotCam, guiRoot);
+			BuildMoreGames(slotCam, gui);
 		}
 
 		class World
@@ -474,7 +474,7 @@ namespace GameHost
 		}
 
 		/// <summary>The more-games list, seen by its own camera, and its slot prefab.</summary>
-		static void BuildMoreGames(Camera slotCam, Transform guiRoot)
+		static void BuildMoreGames(Camera slotCam, ScriptGUIControl gui)
 		{
 			GameObject region = Make("MoreGames", null, MoreGamesOrigin);
 			GameObject managerObject = Make("EVDAZAMoreGamesManager", region.transform, Vector3.zero);
@@ -489,12 +489,28 @@ namespace GameHost
 			Panel(manager.moregameBG, new Vector3(0, 0, 11), new Vector3(0, 30, 11));
 			manager.DiscribtionText = Text("DiscribtionText", manager.moregameBG.transform, new Vector3(0, 0, -0.5f), "");
 			manager.DiscribtionText.gameObject.active = false;
+			GameObject close = Button("bMoreGamesClose", manager.moregameBG.transform, new Vector3(6, 4, -0.5f), new Vector3(1, 0.8f, 0.5f));
+			close.AddComponent<tk2dSprite>().spriteNames = new List<string> { "close" };
+			DragButtonTK2D drag = close.AddComponent<DragButtonTK2D>();
+			drag.ButtonUp = "close";
+			drag.cam = slotCam;
+			drag.target = managerObject;
+			drag.message = "Hide";
+			GameObject toggle = Button("bMoreGamesSwitch", gui.bMoreGame, new Vector3(2.1f, 0, 0), new Vector3(1.2f, 0.8f, 0.5f));
+			toggle.AddComponent<tk2dSprite>().spriteNames = new List<string> { "list-off", "list-on" };
+			SwitchTK2D sw = toggle.AddComponent<SwitchTK2D>();
+			sw.ButtonOff = "list-off";
+			sw.ButtonOn = "list-on";
+			sw.cam = gui.camGui;
+			sw.targetOn = sw.targetOff = managerObject;
+			sw.messageOn = "Show";
+			sw.messageOff = "Hide";
 			manager.objectMainSlot = Make("objectMainSlot", region.transform, Vector3.zero);
 			Panel(manager.objectMainSlot, new Vector3(-5, 0.5f, 10), new Vector3(-5, 30, 10));
 			manager.tranformFirstSlot = manager.objectMainSlot.transform;
 			manager.scrollUp = Make("scrollUp", region.transform, new Vector3(-6, -3.5f, 10)).transform;
 			manager.scrollDown = Make("scrollDown", region.transform, new Vector3(6, -4.2f, 10)).transform;
-			BoxCollider block = Make("colliderBlockInput", guiRoot, new Vector3(0, 0, 1)).AddComponent<BoxCollider>();
+			BoxCollider block = Make("colliderBlockInput", gui.transform, new Vector3(0, 0, 1)).AddComponent<BoxCollider>();
 			block.size = new Vector3(20, 12, 0.5f);
 			block.enabled = false;
 			manager.colliderBlockInput = block;

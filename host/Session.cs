@@ -137,7 +137,8 @@ namespace GameHost
 			foreach (GameObject go in Engine.SceneObjects())
 			{
 				Collider c = go.GetComponent<Collider>();
-				if (!go.active || c == null || !c.enabled || c.isTrigger || go.GetComponent<Rigidbody>() != null) continue;
+				Renderer r = go.GetComponent<Renderer>();
+				if (!go.active || c == null || !c.enabled || c.isTrigger || r == null || !r.enabled) continue;
 				Vector3? p = ScreenPoint(go, true);
 				if (p != null) buttons.AppendLine("  " + go.name + " at " + Pixel(p.Value));
 			}

@@ -589,9 +589,21 @@ public class ScriptGUIControl : MonoBehaviour {
 							buyMoney();
 						}
 					}else if(tmpPress == "b0.99"){
+						if(InAppBilling.Purchase(tmpPress)){
+							buyCash(1);
+						}
 					}else if(tmpPress == "b2.99"){
+						if(InAppBilling.Purchase(tmpPress)){
+							buyCash(2);
+						}
 					}else if(tmpPress == "b4.99"){
+						if(InAppBilling.Purchase(tmpPress)){
+							buyCash(3);
+						}
 					}else if(tmpPress == "b9.99"){
+						if(InAppBilling.Purchase(tmpPress)){
+							buyCash(4);
+						}
 					}else if(tmpPress == "bCashBack"){ //last button
 						GlobalVar.page = 1;
 						cashAll.localPosition = new Vector3(0,-50,5);
@@ -2106,6 +2118,7 @@ public class ScriptGUIControl : MonoBehaviour {
 	}
 	
 	private void activeMoreGame(){
+		((EVDAZAMoreGamesManager)FindObjectOfType(typeof(EVDAZAMoreGamesManager))).SendMessage("Show");
 	}
 	
 	
