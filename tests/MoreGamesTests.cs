@@ -98,9 +98,7 @@ public class MoreGamesTests
 	[Fact]
 	public void SharingTheResultFailsAndRetryAndExitComeBack()
 	{
-		Round.Begin("bArcade", "bArcadeOneShot");
-		for (int i = 0; i < 3; i++) Round.Miss(1);
-		Session.Wait(6);
+		Round.OneShotToResult();
 		Play.TapAndWait("bFacebook", 0.4f);
 		Assert.DoesNotContain("bResultRetry", Session.Look());
 		Session.Wait(1);
@@ -115,9 +113,7 @@ public class MoreGamesTests
 	public void CashPacksAddNothingUnpaidAndTheirGoldWhenPaid()
 	{
 		Round.Begin("bArcade", "bArcadeOneShot");
-		Play.TapAndWait("BT-boost", 0.5f);
-		Play.TapAndWait("BT-buyBoost1", 0.5f);
-		Play.TapAndWait("BT-buyBoost2", 0.5f);
+		Round.BoostUntilTheCashPanel();
 		Play.TapAndWait("b0.99", 0.5f);
 		Assert.Equal(500, GlobalVar.moneyAll);
 		try

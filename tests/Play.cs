@@ -62,6 +62,22 @@ static class Round
 		if (mode != null) Play.TapAndWait(mode, 5);
 	}
 
+	/// <summary>Plays a One Shot round to its end: three misses, then the result panel.</summary>
+	public static void OneShotToResult()
+	{
+		Begin("bArcade", "bArcadeOneShot");
+		for (int i = 0; i < 3; i++) Miss(1);
+		GameHost.Session.Wait(6);
+	}
+
+	/// <summary>In a round with 1000 gold: boost tier 1 (500), then tier 2 is too dear and opens the cash panel.</summary>
+	public static void BoostUntilTheCashPanel()
+	{
+		Play.TapAndWait("BT-boost", 0.5f);
+		Play.TapAndWait("BT-buyBoost1", 0.5f);
+		Play.TapAndWait("BT-buyBoost2", 0.5f);
+	}
+
 	/// <summary>A swipe whose ball drops cleanly through the ring (3 points).</summary>
 	public static void Clean(float wait = 2.5f) { Shot(480, 500, wait); }
 	/// <summary>A swipe whose ball touches the rim on its way in (2 points).</summary>

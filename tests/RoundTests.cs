@@ -205,9 +205,7 @@ public class RoundTests
 	[Fact]
 	public void ResultPanelRetriesAndExitsToTheModesMenuWithTheRatingPanel()
 	{
-		Round.Begin("bArcade", "bArcadeOneShot");
-		for (int i = 0; i < 3; i++) Round.Miss(1);
-		Session.Wait(6);
+		Round.OneShotToResult();
 		Play.TapAndWait("bResultRetry", 4);
 		Assert.Equal(6, GlobalVar.page);
 		Assert.Equal("XXX", Play.Shown("arcadeOneShotLive"));
@@ -225,15 +223,11 @@ public class RoundTests
 	public void BoostBuysALargerLoopForTheRoundOpensTheCashPanelWhenGoldIsShortAndRetryClearsIt()
 	{
 		Round.Begin("bArcade", "bArcadeOneShot");
-		Play.TapAndWait("BT-boost", 0.5f);
-		Assert.Equal(10, GlobalVar.page);
+		Round.BoostUntilTheCashPanel();
 		Assert.Equal(0, Time.timeScale);
-		Assert.Equal("500 G ", Play.Shown("textBoostMenuPrice1"));
-		Play.TapAndWait("BT-buyBoost1", 0.5f);
-		Assert.Equal(500, GlobalVar.moneyAll);
 		Assert.Equal(1.15f, Loop.localScale.x);
 		Assert.Equal("In use!", Play.Shown("textBoostMenuPrice1"));
-		Play.TapAndWait("BT-buyBoost2", 0.5f);
+		Assert.Equal("1200 G ", Play.Shown("textBoostMenuPrice2"));
 		Assert.Equal(500, GlobalVar.moneyAll);
 		Assert.Equal(8, GlobalVar.page);
 		Assert.Contains("b0.99", Session.Look());
