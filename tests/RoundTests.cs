@@ -45,7 +45,7 @@ public class RoundTests
 		for (int i = 0; i < 90; i++)
 		{
 			Session.Frames(1);
-			nearest = Mathf.Min(nearest, Vector3.Distance(ball.transform.position, net));
+			nearest = System.Math.Min(nearest, (ball.transform.position - net).magnitude);
 		}
 		Assert.True(nearest < 0.3f, "the ball passed " + nearest + " from the net");
 		Play.NoErrors();

@@ -75,8 +75,7 @@ namespace UnityEngine
 	{
 		public float volume = 1;
 		public AudioClip clip;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
+		public void Play() { }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
 	}
 

@@ -93,7 +93,6 @@ namespace UnityEngine
 		public bool active = true;
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -145,7 +144,6 @@ namespace UnityEngine
 
 		public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
-		public void SendMessage(string method, object value) { SendMessage(method, value, SendMessageOptions.RequireReceiver); }
 
 		/// <summary>Calls every method of that name with no or one parameter on all components here.</summary>
 		public void SendMessage(string method, object value, SendMessageOptions options)
@@ -208,11 +206,9 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public void SendMessage(string method) { gameObject.SendMessage(method); }
 		public void SendMessage(string method, SendMessageOptions options) { gameObject.SendMessage(method, options); }
-		public void SendMessage(string method, object value) { gameObject.SendMessage(method, value); }
 
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Collider collider { get { return gameObject.collider; } }

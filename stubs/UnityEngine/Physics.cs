@@ -54,7 +54,6 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
 		public bool useGravity = true;
-		public bool isKinematic;
 
 		/// <summary>With a mass of 1 the force changes the velocity directly.</summary>
 		public void AddForceAtPosition(Vector3 force, Vector3 position) { velocity += force * Time.fixedDeltaTime; }
@@ -63,9 +62,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider;
-		public Vector3 relativeVelocity;
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics
@@ -113,7 +109,7 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.SceneObjects())
 			{
 				Rigidbody rb = go.GetComponent<Rigidbody>();
-				if (rb == null || !go.active || rb.isKinematic) continue;
+				if (rb == null || !go.active) continue;
 				if (rb.useGravity) rb.velocity += gravity * dt;
 				go.transform.position += rb.velocity * dt;
 				float spin = rb.angularVelocity.magnitude;
@@ -157,9 +153,8 @@ namespace UnityEngine
 				}
 				else
 				{
-					Vector3 va = a.body != null ? a.body.velocity : Vector3.zero, vb = b.body != null ? b.body.velocity : Vector3.zero;
-					Send(a.collider, "OnCollisionEnter", new Collision { collider = b.collider, relativeVelocity = vb - va });
-					Send(b.collider, "OnCollisionEnter", new Collision { collider = a.collider, relativeVelocity = va - vb });
+					Send(a.collider, "OnCollisionEnter", new Collision { collider = b.collider });
+					Send(b.collider, "OnCollisionEnter", new Collision { collider = a.collider });
 				}
 			}
 		}
