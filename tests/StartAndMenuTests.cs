@@ -97,5 +97,6 @@ public class StartAndMenuTests
 		Session.Wait(1.5f);
 		int fps = int.Parse(GUI.Labels.Single());
 		Assert.InRange(fps, 59, 62);
+		Play.NoErrors();
 	}
 }
