@@ -25,11 +25,7 @@ public class MoreGamesTests
 
 	static void StartWithFeed(string feed)
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
-		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
-		Environment.SetEnvironmentVariable("GAME_AD_FEED", feed);
-		Session.Start(false);
-		Session.Wait(2.5f);
+		Play.Start(feed: feed);
 		Play.TapAndWait("bPressStart");
 	}
 

@@ -10,12 +10,12 @@ using Xunit;
 
 static class Play
 {
-	/// <summary>Starts the game on a new, empty preferences file and waits for Gameplay.</summary>
-	public static string Start(string prefs = null, bool toGameplay = true)
+	/// <summary>Starts the game (on a new, empty preferences file unless one is given) and waits for Gameplay.</summary>
+	public static string Start(string prefs = null, bool toGameplay = true, string feed = null)
 	{
 		prefs = prefs ?? Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
-		Environment.SetEnvironmentVariable("GAME_AD_FEED", null);
+		Environment.SetEnvironmentVariable("GAME_AD_FEED", feed);
 		Session.Start(false);
 		if (toGameplay) Session.Wait(2.5f);
 		return prefs;
