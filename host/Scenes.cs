@@ -101,7 +101,7 @@ namespace GameHost
 			{
 				object value = f.GetValue(owner);
 				Type t = f.FieldType;
-				if (t.IsArray || (value != null && !(value is Object o && !o))) continue;
+				if (t.IsArray || value != null) continue;
 				if (!typeof(Object).IsAssignableFrom(t))
 				{
 					if (t.IsClass && t != typeof(string) && t.GetConstructor(Type.EmptyTypes) != null) f.SetValue(owner, Activator.CreateInstance(t));

@@ -305,7 +305,6 @@ namespace UnityEngine
 		{
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			List<GameObject> originals = new List<GameObject>(Engine.Hierarchy(source));
-			List<MonoBehaviour> created = new List<MonoBehaviour>();
 			foreach (GameObject o in originals)
 			{
 				GameObject c = new GameObject(o == source ? o.name + "(Clone)" : o.name) { tag = o.tag, layer = o.layer, active = o.active };
@@ -333,7 +332,6 @@ namespace UnityEngine
 					Component cc = (Component)map[oc];
 					CopyFields(oc, cc, map);
 					cc.AfterClone();
-					if (cc is MonoBehaviour mb) created.Add(mb);
 				}
 			}
 			foreach (GameObject o in originals)
