@@ -55,6 +55,14 @@ public class MoreGamesTests
 		for (int x = 310; x <= 400; x += 10) Session.Move(x, 100);
 		Session.Release(400, 100);
 		Assert.True(list.localPosition.x < before - 2, "the list did not scroll");
+		Session.Press(100, 100);
+		for (int x = 200; x <= 900; x += 100) Session.Move(x, 100);
+		Session.Release(900, 100);
+		Assert.Contains("Puzzle Box", Session.Look());
+		Session.Press(900, 100);
+		for (int x = 800; x >= 100; x -= 100) Session.Move(x, 100);
+		Session.Release(100, 100);
+		Assert.Contains("Space Golf", Session.Look());
 		Session.Key(KeyCode.Escape);
 		Session.Wait(0.5f);
 		Assert.False(ListShown);
@@ -132,10 +140,9 @@ public class MoreGamesTests
 		Play.TapAndWait("bMoreGamesSwitch", 0.5f);
 		Assert.True(toggle.On);
 		Assert.True(ListShown);
-		Play.TapAndWait("bMoreGamesClose", 0.5f);
-		Assert.False(ListShown);
 		Play.TapAndWait("bMoreGamesSwitch", 0.5f);
 		Assert.False(toggle.On);
+		Assert.False(ListShown);
 		toggle.SetON(true);
 		Assert.True(toggle.On);
 		Assert.False(ListShown);
@@ -155,6 +162,8 @@ public class MoreGamesTests
 		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Application.OpenURL"));
 		Play.TapAndWait("bGetIt", 0.3f);
 		Assert.Contains("Application.OpenURL: http://store.example/0", Engine.Log);
+		Play.TapAndWait("bMoreGamesClose", 0.5f);
+		Assert.False(ListShown);
 		Play.NoErrors();
 	}
 }

@@ -46,8 +46,6 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		/// <summary>The clip last played or faded to, or null when stopped.</summary>
-		public string playing;
 
 		public AnimationState this[string clip]
 		{
@@ -57,9 +55,9 @@ namespace UnityEngine
 		/// <summary>Adds a named clip; the host gives each animation its clips.</summary>
 		public void AddClip(string clip, float length) { states[clip] = new AnimationState { length = length }; }
 
-		public bool Play(string clip) { playing = clip; return states.ContainsKey(clip); }
-		public void Stop() { playing = null; }
-		public void CrossFade(string clip, float fadeLength) { playing = clip; }
+		public bool Play(string clip) { return states.ContainsKey(clip); }
+		public void Stop() { }
+		public void CrossFade(string clip, float fadeLength) { }
 
 		internal override void AfterClone()
 		{
@@ -108,6 +106,10 @@ namespace UnityEngine
 
 		public static void Label(Rect position, string text, GUIStyle style) { Labels.Add(text); }
 
-		public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue) { return value; }
+		/// <summary>Keeps the value between leftValue and rightValue less the thumb's size.</summary>
+		public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue)
+		{
+			return Mathf.Clamp(value, leftValue, Mathf.Max(leftValue, rightValue - size));
+		}
 	}
 }
