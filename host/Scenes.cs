@@ -496,7 +496,8 @@ namespace GameHost
 			drag.cam = slotCam;
 			drag.target = managerObject;
 			drag.message = "Hide";
-			GameObject toggle = Button("bMoreGamesSwitch", gui.bMoreGame, new Vector3(2.1f, 0, 0), new Vector3(1.2f, 0.8f, 0.5f));
+			// In front of colliderBlockInput, so that it can also hide the list it showed.
+			GameObject toggle = Button("bMoreGamesSwitch", gui.bMoreGame, new Vector3(2.1f, 0, -9.5f), new Vector3(1.2f, 0.8f, 0.2f));
 			toggle.AddComponent<tk2dSprite>().spriteNames = new List<string> { "list-off", "list-on" };
 			SwitchTK2D sw = toggle.AddComponent<SwitchTK2D>();
 			sw.ButtonOff = "list-off";
