@@ -388,7 +388,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, A, E, Q, W, Escape }
+	public enum KeyCode { A, E, Q, W, Escape }
 
 	/// <summary>Mouse and keys as the host set them for this frame.</summary>
 	public static class Input

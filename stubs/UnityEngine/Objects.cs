@@ -208,7 +208,6 @@ namespace UnityEngine
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public void SendMessage(string method) { gameObject.SendMessage(method); }
-		public void SendMessage(string method, SendMessageOptions options) { gameObject.SendMessage(method, options); }
 
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Collider collider { get { return gameObject.collider; } }
