@@ -419,6 +419,7 @@ public class ScriptGUIControl : MonoBehaviour {
 						bPause.position = new Vector3(PosX_RIGHT - 0.35f, 10, bPause.position.z);
 						bSkillRoot.localPosition = new Vector3(bSkillRoot.localPosition.x, 10, 10);
 						smg.playSoundClick();
+						disableBoostMenu();
 					}else if(tmpPress == "BT-boost"){ // boost menu
 						activeBoostMenu();
 						smg.playSoundClick();
@@ -466,7 +467,7 @@ public class ScriptGUIControl : MonoBehaviour {
 						showSkillButton();
 						
 						// The boost modes are both arcade modes and every challenge. The boost is
-						// reset to none on retry.
+						// reset to none on retry and its panel comes back.
 						if(GlobalVar.gamemode == GlobalVar.GameMode.ArcadeOneShot || 
 							GlobalVar.gamemode == GlobalVar.GameMode.ArcadeTimeAttack ||
 							GlobalVar.gamemode == GlobalVar.GameMode.Challenge50Ball ||
@@ -476,8 +477,10 @@ public class ScriptGUIControl : MonoBehaviour {
 							GlobalVar.gamemode == GlobalVar.GameMode.Challenge30sec ||
 							GlobalVar.gamemode == GlobalVar.GameMode.Challenge60sec ||
 							GlobalVar.gamemode == GlobalVar.GameMode.Challenge120sec ||
-							GlobalVar.gamemode == GlobalVar.GameMode.Challenge60secWall)
+							GlobalVar.gamemode == GlobalVar.GameMode.Challenge60secWall){
 							activeUseBoost(0);
+							enableBoostMenu();
+						}
 						
 						// Skills reset now, so the new round starts on cooldown, and again after 2
 						// s when the buttons arrive.
@@ -605,7 +608,7 @@ public class ScriptGUIControl : MonoBehaviour {
 							buyCash(4);
 						}
 					}else if(tmpPress == "bCashBack"){ //last button
-						GlobalVar.page = 1;
+						GlobalVar.page = 10;
 						cashAll.localPosition = new Vector3(0,-50,5);
 					}else if(tmpPress == bCollectionBack.name){
 						GlobalVar.page = 0;
@@ -1161,7 +1164,7 @@ public class ScriptGUIControl : MonoBehaviour {
 						GlobalVar.page = 6;
 						cooldownCanPress = 2.5f;
 			}else if(GlobalVar.page == 8){ //fool proof
-				GlobalVar.page = 1;
+				GlobalVar.page = 10;
 				cooldownCanPress = 0.5f;
 				cashAll.localPosition = new Vector3(0,-50,5);
 			}
@@ -2143,7 +2146,7 @@ public class ScriptGUIControl : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Page 8 is the cash panel; its back button returns to page 1.
+	/// Page 8 is the cash panel, opened from the boost panel; its back button returns to page 10.
 	/// </summary>
 	private void activeButtonBuyCash(){
 		GlobalVar.page = 8;
@@ -2230,7 +2233,8 @@ public class ScriptGUIControl : MonoBehaviour {
 	}
 	
 	void deactiveBoostMenu(){
-		GlobalVar.page = 7;
+		GlobalVar.page = 6;
+		StopCoroutine("waitBoostMenuPause");
 		setPosAxis(bgBoost,'y',30,true);
 		iTween.MoveTo(tCollectionGold.gameObject,iTween.Hash("islocal", true,"y",10, "easetype","easeInOutCubic","time",0.25f, "delay", 0));
 		

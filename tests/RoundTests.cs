@@ -13,6 +13,7 @@ public class RoundTests
 	{
 		Round.Begin("bTraining", "bTrainingStanding");
 		Assert.Equal(6, GlobalVar.page);
+		Assert.Equal(0, GameObject.Find("AniHoop").animation["Start"].time);
 		Round.Clean();
 		Assert.Equal("3", Play.Shown("trainingScore"));
 		Round.Rim();
@@ -210,6 +211,7 @@ public class RoundTests
 		Assert.Equal(6, GlobalVar.page);
 		Assert.Equal("XXX", Play.Shown("arcadeOneShotLive"));
 		Assert.DoesNotContain("bResultRetry", Session.Look());
+		Assert.Contains("BT-boost", Session.Look());
 		for (int i = 0; i < 3; i++) Round.Miss(1);
 		Session.Wait(6);
 		Play.TapAndWait("bResultExit", 3);
@@ -223,6 +225,10 @@ public class RoundTests
 	public void BoostBuysALargerLoopForTheRoundOpensTheCashPanelWhenGoldIsShortAndRetryClearsIt()
 	{
 		Round.Begin("bArcade", "bArcadeOneShot");
+		Play.TapAndWait("BT-boost", 0.5f);
+		Play.TapAndWait("BT-boost", 1);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(6, GlobalVar.page);
 		Round.BoostUntilTheCashPanel();
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(1.15f, Loop.localScale.x);
@@ -233,10 +239,16 @@ public class RoundTests
 		Assert.Contains("b0.99", Session.Look());
 		Play.TapAndWait("bCashBack", 0.5f);
 		Assert.DoesNotContain("b0.99", Session.Look());
+		Assert.Equal(10, GlobalVar.page);
+		Play.TapAndWait("BT-buyBoost2", 0.5f);
+		Session.Key(KeyCode.Escape);
+		Assert.Equal(10, GlobalVar.page);
 		Play.TapAndWait("BT-boostNotNow", 1);
 		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(6, GlobalVar.page);
 		Assert.Equal(1.15f, Loop.localScale.x);
 		Play.TapAndWait("bPause", 0.5f);
+		Assert.DoesNotContain("BT-boost", Session.Look());
 		Play.TapAndWait("bPauseRetry", 4);
 		Assert.Equal(1f, Loop.localScale.x);
 		Assert.Equal("500 G ", Play.Shown("textBoostMenuPrice1"));
