@@ -91,7 +91,9 @@ public class NagScreenManager : MonoBehaviour
 			}
 			PlayerPrefs.SetInt("CountOpenGame",PlayerPrefs.GetInt("CountOpenGame")+1);
 			int count = PlayerPrefs.GetInt("CountOpenGame");
-			if (count >= 0 || dateChange)
+			// Shown on the first check of a day, else once launches and checks since the last
+			// showing reach 3.
+			if (count >= 3 || dateChange)
 			{
 				shown = true;
 				Open();

@@ -83,6 +83,9 @@ public class MoreGamesTests
 		Play.TapAndWait("bNagGetIt", 0.5f);
 		Assert.Contains("Application.OpenURL: http://store.example/0", Engine.Log);
 		Assert.DoesNotContain("bNagGetIt", Session.Look());
+		Session.Send("NagScreenTrigger", "OpenNagScreen");
+		Session.Wait(0.5f);
+		Assert.DoesNotContain("bNagGetIt", Session.Look());
 
 		StartWithFeed(Feed(Scenes.ProductName, "Tiny Farm"));
 		Session.Send("NagScreenTrigger", "OpenNagScreen");
