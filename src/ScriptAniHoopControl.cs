@@ -45,7 +45,7 @@ public class ScriptAniHoopControl : MonoBehaviour {
 	
 	IEnumerator waitBegin(){
 		aniHoop.animation.Stop() ;
-		aniHoop.animation["Start"].time = -10 ;
+		aniHoop.animation["Start"].time = 0 ;
 		aniHoop.position = tmpPosAniHoop ;
 		aniHoop.animation.Play("Start") ;
 		yield return new WaitForSeconds(aniHoop.animation["Start"].length) ;
