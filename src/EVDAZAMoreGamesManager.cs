@@ -69,6 +69,13 @@ public class EVDAZAMoreGamesManager : MonoBehaviour {
 		startTexturePos = objectMainSlot.GetComponent<MenuMovementMoreGames>().MoveShow.to;
 	}
 	
+	void OnDestroy()
+	{
+		FingerGestures.OnDragBegin -= DragBegan;
+		FingerGestures.OnDragMove -= DragMove;
+		FingerGestures.OnDragEnd -= DragEnd;
+	}
+	
 	private void DragBegan(Vector2 fingerPos, Vector2 startPos)
 	{
 		if (!isActive)
@@ -145,15 +152,15 @@ public class EVDAZAMoreGamesManager : MonoBehaviour {
 		Vector3 su = cam.WorldToScreenPoint(scrollUp.position);
 		Vector3 sd = cam.WorldToScreenPoint(scrollDown.position);
 		
-		// Spans scrollUp to scrollDown in screen pixels. Width and height are positive only if
-		// scrollDown is right of scrollUp and scrollUp is higher.
-		scrollRect = new Rect(su.x,sd.y,sd.x-su.x,su.y-sd.y);
+		// Spans scrollUp to scrollDown in GUI pixels, whose y counts from the top of the screen.
+		// Width and height are positive only if scrollDown is right of scrollUp and scrollUp is higher.
+		scrollRect = new Rect(su.x,Screen.height-su.y,sd.x-su.x,su.y-sd.y);
 	}
 		
 	// Update is called once per frame
 	void Update () {
-		// A opens the list. Escape hides it on every frame it is held.
-		if (Input.GetKeyDown(KeyCode.A)){
+		// A builds the list while it is not built yet. Escape hides it on every frame it is held.
+		if (Input.GetKeyDown(KeyCode.A) && !isInstantComplete){
 			DisplayMoreGames();
 		}
 		
