@@ -169,7 +169,7 @@ public class ScriptBall : MonoBehaviour {
 			if(!scoreWithoutLoop && loop.GetComponent("iTween") == null){
 				iTween.ShakeScale(loop.gameObject, Vector3.one*0.1f, 0.2f);
 			}
-			smg.hitLoop((iRigidbody.velocity.normalized.magnitude + 0.025f)/1.5f * volumeloopDecrease);
+			smg.hitLoop((iRigidbody.velocity.magnitude + 0.025f)/1.5f * volumeloopDecrease);
 			// Each rim or loop hit lowers later hit volumes by 0.6, so the third hit is at a
 			// negative factor; resetParamiter restores it to 1.
 			volumeloopDecrease -= 0.6f;
@@ -183,7 +183,7 @@ public class ScriptBall : MonoBehaviour {
 				if(hoop.GetComponent("iTween") == null){
 					iTween.ShakeScale(hoop.gameObject, new Vector3(1,1,0)*0.025f, 0.15f);
 				}
-				smg.hitHoop((iRigidbody.velocity.normalized.magnitude + 0.1f)/1.5f * volumeloopDecrease);
+				smg.hitHoop((iRigidbody.velocity.magnitude + 0.1f)/1.5f * volumeloopDecrease);
 				volumeloopDecrease -= 0.6f;
 			}
 		}

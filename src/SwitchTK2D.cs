@@ -141,13 +141,13 @@ public class SwitchTK2D : MonoBehaviour {
 		if (on) {
 			sprite.spriteId = idButtonOn;
 			
-			if (send) {
+			if (send && targetOn) {
 				targetOn.SendMessage(messageOn, SendMessageOptions.DontRequireReceiver);
 			}
 		} else {
 			sprite.spriteId = idButtonOff;
 			
-			if (send) {
+			if (send && targetOff) {
 				targetOff.SendMessage(messageOff, SendMessageOptions.DontRequireReceiver);	
 			}
 		}
