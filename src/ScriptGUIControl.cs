@@ -1027,8 +1027,6 @@ public class ScriptGUIControl : MonoBehaviour {
 						disableBoostMenu();
 						LunarAdmob.ShowFullScreen();
 					}else if(hit.collider.name == "BT-boostNotNow" || hit.collider.name == "BT-boost"){ // back boost
-						GlobalVar.page = 7;
-						
 						deactiveBoostMenu();
 						smg.playSoundClick();
 					}else if(hit.collider.name == "BT-buyBoost1"){ //buy boost
