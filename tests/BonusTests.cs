@@ -1,4 +1,4 @@
-// Job 11: the bonus round started by bonusUpCamera, its mother ship and small ships.
+// The bonus round started by bonusUpCamera, its mother ship and small ships.
 using System.Linq;
 using GameHost;
 using UnityEngine;

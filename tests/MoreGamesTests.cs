@@ -1,4 +1,4 @@
-// Jobs 12 to 16: the more-games list, the promotion screen, sharing, cash packs, the 2D Toolkit controls.
+// The more-games list, the promotion screen, sharing, cash packs, the 2D Toolkit controls.
 using System;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Jobs 3 to 8: training with its skills, the arcade modes, the challenges, pause and result, boost.
+// Training with its skills, the arcade modes, the challenges, pause and result, boost.
 using GameHost;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 10: a second start of the program with the same preferences file keeps what the first saved.
+// A second start of the program with the same preferences file keeps what the first saved.
 using GameHost;
 using UnityEngine;
 using Xunit;

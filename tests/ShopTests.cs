@@ -1,4 +1,4 @@
-// Job 9 and its rules: the collection shop's tabs, wrapping, buying, upgrades and the Q/W/E keys.
+// The collection shop's tabs, wrapping, buying, upgrades and the Q/W/E keys.
 using GameHost;
 using UnityEngine;
 using Xunit;

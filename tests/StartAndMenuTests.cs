@@ -1,4 +1,4 @@
-// Jobs 1, 2 and 17: the start, the menus with Back and Escape, the quit dialog, the FPS counter.
+// The start, the menus with Back and Escape, the quit dialog, the FPS counter.
 using System.Linq;
 using GameHost;
 using UnityEngine;
