@@ -76,7 +76,7 @@ public class MoreGameObject : MonoBehaviour {
 		// If the download fails, the icon is left without a texture.
 		if (web.error == null)
 		{
-			GameICon.renderer.material.mainTexture = web.texture as Texture;
+			GameICon.renderer.material.mainTexture = web.texture;
 		}
 	}
 	

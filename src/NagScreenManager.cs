@@ -57,7 +57,7 @@ public class NagScreenManager : MonoBehaviour
 				{
 					if (ads.allAds[u.Key].name != gamename)
 					{
-						nagScreenPic.renderer.material.mainTexture = ads.allAds[u.Key].image as Texture;
+						nagScreenPic.renderer.material.mainTexture = ads.allAds[u.Key].image;
 						URLImage = ads.allAds[u.Key].imageURL;
 						URLLoad = ads.allAds[u.Key].URL;
 						if (nagScreenPic.renderer.material.mainTexture == null)
@@ -70,7 +70,7 @@ public class NagScreenManager : MonoBehaviour
 				}
 				else if (u.Value.index == 1 && !checkIndex0)
 				{
-					nagScreenPic.renderer.material.mainTexture = ads.allAds[u.Key].image as Texture;
+					nagScreenPic.renderer.material.mainTexture = ads.allAds[u.Key].image;
 					URLImage = ads.allAds[u.Key].imageURL;
 					URLLoad = ads.allAds[u.Key].URL;
 					if (nagScreenPic.renderer.material.mainTexture == null)
@@ -121,7 +121,7 @@ public class NagScreenManager : MonoBehaviour
 		yield return web;
 		if (web.error == null)
 		{
-			nagScreenPic.renderer.material.mainTexture = web.texture as Texture;
+			nagScreenPic.renderer.material.mainTexture = web.texture;
 		}
 	}
 		
