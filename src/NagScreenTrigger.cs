@@ -12,7 +12,7 @@ public class NagScreenTrigger : MonoBehaviour {
 	/// </summary>
 	public void OpenNagScreen() {
 		NagScreenManager tempManager = GameObject.Find("NagScreenManager").GetComponent<NagScreenManager>();
-		bool tempShow = tempManager.CheckCanShowNagScreen();
+		tempManager.CheckCanShowNagScreen();
 	}
 	
 	// Update is called once per frame

@@ -99,17 +99,15 @@ public class ScriptStarShip : MonoBehaviour {
 		}
 	}
 	IEnumerator waitForExplosionFirst(){
-		Transform iiTransform=iTransform;
-		emitFire.transform.position=iiTransform.position + Vector3.back*5;//effect position
+		emitFire.transform.position=iTransform.position + Vector3.back*5;//effect position
 		emitFire.emit=true;
 		yield return new WaitForSeconds(0.5f);
 		emitFire.emit=false;
 	}
 	IEnumerator waitForExplosion(){
-		Transform iiTransform=iTransform;
 		emitSmoke.emit=true;
 		emitBurn.emit=true;
-		emitFire.transform.position=iiTransform.position + Vector3.back*5;//effect position
+		emitFire.transform.position=iTransform.position + Vector3.back*5;//effect position
 		emitFire.emit=true;
 		yield return new WaitForSeconds(0.5f);
 		emitFire.emit=false;

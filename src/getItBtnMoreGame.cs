@@ -5,11 +5,11 @@ public class getItBtnMoreGame : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		tk2dButton tmBut = GetComponent<tk2dButton>();
+		tk2dButton button = GetComponent<tk2dButton>();
 		
 		// Falls back to the scene object Camera_MoreGamesSlot, which must exist.
-		if(tmBut.viewCamera==null)
-			tmBut.viewCamera = GameObject.Find("Camera_MoreGamesSlot").GetComponent<Camera>();
+		if(button.viewCamera==null)
+			button.viewCamera = GameObject.Find("Camera_MoreGamesSlot").GetComponent<Camera>();
 	}
 	
 	// Update is called once per frame
