@@ -137,12 +137,12 @@ public class EVDAZAMoreGamesManager : MonoBehaviour {
 		
 		scrollValue = GUI.HorizontalScrollbar(scrollRect, scrollValue, scrollSize, 0f, 1f);
 		
-		float x1 = -0.01f;
-		// Maps scrollValue 0..1 onto the list offset. With ItemGap 5, 6 games and 3 in view, z1 is
-		// -15.01, and scrollValue 0.5 gives viewPos of about -7.51.
-		float z1 = -0.01f+(-ItemGap*(Number-viewableItem));
+		float viewPosFirst = -0.01f;
+		// Maps scrollValue 0..1 onto the list offset. With ItemGap 5, 6 games and 3 in view,
+		// viewPosLast is -15.01, and scrollValue 0.5 gives viewPos of about -7.51.
+		float viewPosLast = -0.01f+(-ItemGap*(Number-viewableItem));
 		
-		viewPos = x1+scrollValue*(z1-x1);
+		viewPos = viewPosFirst+scrollValue*(viewPosLast-viewPosFirst);
 		
 		CheckScreen();
 	}
@@ -196,8 +196,7 @@ public class EVDAZAMoreGamesManager : MonoBehaviour {
 						// Substring throws. For example, "Fun game Price$0.99" gives "Fun game "
 						// and "$0.99".
 						int firstIndex = gameDiscibe.IndexOf("Price");
-						string tempText = string.Empty;
-						tempText = gameDiscibe.Substring(firstIndex+"Price".Length,gameDiscibe.Length-firstIndex-"Price".Length);
+						string price = gameDiscibe.Substring(firstIndex+"Price".Length,gameDiscibe.Length-firstIndex-"Price".Length);
 						gameDiscibe = gameDiscibe.Substring(0,firstIndex);
 						
 						bool thisApp = false;
@@ -210,9 +209,8 @@ public class EVDAZAMoreGamesManager : MonoBehaviour {
 						if (!thisApp)
 						{
 							// Placed by CountApp, not i, so skipping this game leaves no gap.
-							MoreGameObject go = (MoreGameObject)Instantiate(moreGamesSlotPrefab,tranformFirstSlot.transform.position+distanceBetweenSlot*CountApp,Quaternion.identity);
-							slotMoreGameObject[i] = go;
-							slotMoreGameObject[i].SetData(gameName,gameDiscibe,ads.allAds[u.Key].image,ads.allAds[u.Key].URL,ads.allAds[u.Key].imageURL,tempText);
+							slotMoreGameObject[i] = (MoreGameObject)Instantiate(moreGamesSlotPrefab,tranformFirstSlot.transform.position+distanceBetweenSlot*CountApp,Quaternion.identity);
+							slotMoreGameObject[i].SetData(gameName,gameDiscibe,ads.allAds[u.Key].image,ads.allAds[u.Key].URL,ads.allAds[u.Key].imageURL,price);
 							slotMoreGameObject[i].transform.parent = objectMainSlot.transform;
 							
 							CountApp++;
@@ -247,9 +245,7 @@ public class EVDAZAMoreGamesManager : MonoBehaviour {
 	/// </summary>
 	private string getStringBy2Tag(string textData,string fisrtText,string secondText)
 	{
-		string returnText = string.Empty;
-		returnText = textData.Substring(textData.IndexOf(fisrtText)+fisrtText.Length,textData.IndexOf(secondText)-(textData.IndexOf(fisrtText)+fisrtText.Length));	
-		return returnText;
+		return textData.Substring(textData.IndexOf(fisrtText)+fisrtText.Length,textData.IndexOf(secondText)-(textData.IndexOf(fisrtText)+fisrtText.Length));	
 	} 
 	
 	private void Show()
